@@ -23,6 +23,7 @@ namespace Ana
         private User myUser;
         private Request lastRequest;
         private Result lastResult;
+        private SpeechSynthesizer synthesizer;
 
 
         public MainWindow()
@@ -46,6 +47,12 @@ namespace Ana
             // The log handler is attached only after loading, so messages raised while the AIML
             // loads never reach the output box.
             myBot.WrittenToLog += new Bot.LogMessageDelegate(myBot_WrittenToLog);
+
+            synthesizer = new SpeechSynthesizer();
+            synthesizer.SetOutputToDefaultAudioDevice();
+            synthesizer.SelectVoiceByHints(VoiceGender.Female, VoiceAge.Teen);
+            synthesizer.SpeakProgress += new EventHandler<SpeakProgressEventArgs>(synthesizer_SpeakProgress);
+            synthesizer.SpeakCompleted += new EventHandler<SpeakCompletedEventArgs>(synthesizer_SpeakCompleted);
 
 
         }
@@ -87,19 +94,7 @@ namespace Ana
                             this.richTextBoxOutput.AppendText("Ana: " + botResult.Output + Environment.NewLine + Environment.NewLine);
                             this.richTextBoxOutput.ScrollToEnd();
 
-                            // A new synthesizer is created on every reply, so two quick replies
-                            // can be spoken over each other.
-                            SpeechSynthesizer synthesizer = new SpeechSynthesizer();
-
-                            synthesizer.SetOutputToDefaultAudioDevice();
-                        synthesizer.SelectVoiceByHints(VoiceGender.Female, VoiceAge.Teen);
-
-                            // SpeakAsync returns at once, and the handlers below are attached
-                            // after it starts, so an event raised before they are attached is
-                            // missed.
                             synthesizer.SpeakAsync(botResult.Output);
-                            synthesizer.SpeakProgress += new EventHandler<SpeakProgressEventArgs>(synthesizer_SpeakProgress);
-                            synthesizer.SpeakCompleted += new EventHandler<SpeakCompletedEventArgs>(synthesizer_SpeakCompleted);
                         
                     }
                 }
