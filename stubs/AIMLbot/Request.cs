@@ -8,14 +8,10 @@ namespace AIMLbot
     public class Request
     {
         internal readonly string rawInput;
-        internal readonly User user;
-        internal readonly Bot bot;
 
         public Request(string rawInput, User user, Bot bot)
         {
             this.rawInput = rawInput;
-            this.user = user;
-            this.bot = bot;
         }
     }
 }

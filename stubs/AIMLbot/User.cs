@@ -3,17 +3,12 @@
 namespace AIMLbot
 {
     /// <summary>
-    /// The person who talks to the bot.
+    /// The person who talks to the bot; the stand-in keeps no state for a user.
     /// </summary>
     public class User
     {
-        internal readonly string UserID;
-        internal readonly Bot bot;
-
         public User(string userID, Bot bot)
         {
-            this.UserID = userID;
-            this.bot = bot;
         }
     }
 }
