@@ -90,7 +90,7 @@ namespace Ana
 
                             this.lastRequest = userRequest;
                             this.lastResult = botResult;
-                            this.Foreground = Brushes.Transparent;
+                            this.Foreground = SystemColors.WindowTextBrush;
                             this.richTextBoxOutput.AppendText("Ana: " + botResult.Output + Environment.NewLine + Environment.NewLine);
                             this.richTextBoxOutput.ScrollToEnd();
 
@@ -149,18 +149,20 @@ namespace Ana
                         string filename = saveDialog.FileName;
                         TextRange documentTR = new TextRange(this.richTextBoxOutput.Document.ContentStart,
 this.richTextBoxOutput.Document.ContentEnd);
-                        FileStream fs = new System.IO.FileStream(filename, System.IO.FileMode.Create);
-                        // DataFormats.Text saves plain text, so formatting in the box is not kept.
-                        documentTR.Save(fs, System.Windows.DataFormats.Text);
-                        // Close is skipped if Save throws; the empty catch below then hides the
-                        // error, and no "Saved" message appears.
-                        fs.Close();
+                        using (FileStream fs = new System.IO.FileStream(filename, System.IO.FileMode.Create))
+                        {
+                            // DataFormats.Text saves plain text, so formatting in the box is not kept.
+                            documentTR.Save(fs, System.Windows.DataFormats.Text);
+                        }
 
                         MessageBox.Show("Saved", "Ana", MessageBoxButton.OK, MessageBoxImage.Asterisk);
 
                     }
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, "Ana", MessageBoxButton.OK, MessageBoxImage.Error);
+                }
             }
         }
 
